@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+
+public class PlayerSpawnPoint : MonoBehaviour
+{
+
+    public static PlayerSpawnPoint instance;
+
+    public GameObject defaultPlayerPrefab;
+
+    public GameObject player;
+    public GameObject plyrPosition;
+
+    public int hp;
+
+    void Awake()
+    {
+        instance = this;
+    }
+    // Use this for initialization
+    void Start()
+    {
+        loadPlayer(GlobalPlayerData.Player1Prefab);
+        // The enemy AI and the player stay idle until PlayerCall enables them.
+        Opponentspawnpoint.Opponent.GetComponent<EnemyAI>().enabled = false;
+        player.GetComponent<PlayerMovement>().enabled = false;
+        player.SetActive(false);
+        if (GlobalPlayerData.Player1Prefab)
+        {
+            StartCoroutine(PlayerCall());
+        }
+       
+
+    }
+
+    IEnumerator PlayerCall()
+    {
+        // After 16 seconds a fresh tank is spawned and becomes the player reference; both sides
+        // wake 5 seconds later, 21 seconds after Start.
+        yield return new WaitForSeconds(16f);
+
+        loadPlayer(GlobalPlayerData.Player1Prefab);
+        yield return new WaitForSeconds(5f);
+
+        player.SetActive(true);
+        Opponentspawnpoint.Opponent.GetComponent<EnemyAI>().enabled =true;
+        player.GetComponent<PlayerMovement>().enabled = true;
+
+    }
+    public void loadPlayer(GameObject playerPrefab)
+    {
+        player = Instantiate(playerPrefab) as GameObject;
+        Debug.Log("SelectionPlayer: " + player);
+        player.transform.position = transform.position;
+    }
+    public void loadNewPlayer(GameObject playerPrefab)
+    {
+        // Position and health are read before the old tank is deactivated, so the new tank carries
+        // them over.
+        plyrPosition.transform.position = player.transform.position;
+        hp = player.GetComponent<HealthSystem>().CurrentHp;
+        player.SetActive(false);
+        
+        player = Instantiate(playerPrefab) as GameObject;
+        player.transform.position = plyrPosition.transform.position;
+        CameraFollow camera = FindObjectOfType<CameraFollow>();
+        player.GetComponent<HealthSystem>().CurrentHp = hp;
+        camera.target = player.transform;
+    }
+}
