@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hellmade.Sound;
 
 
 public class MainMenu_627 : MonoBehaviour

@@ -13,7 +13,7 @@ public class PlayersFight : MonoBehaviour
         // Start runs after every Awake in the scene, so Opponent and player are already spawned.
         // Both stay frozen until Players enables them after 25 seconds.
         Opponentspawnpoint.Opponent.GetComponent<EnemyAI>().enabled = false;
-        PlayerSpawnPoint_627.instance.player.GetComponent<PlayerMovement>().enabled = false;
+        PlayerSpawnPoint.instance.player.GetComponent<PlayerMovement>().enabled = false;
        
     }
     void Awake()
@@ -24,7 +24,7 @@ public class PlayersFight : MonoBehaviour
     {
         yield return new WaitForSeconds(25f);
         Debug.Log("coroutine chalny k bad");
-        PlayerSpawnPoint_627.instance.player.GetComponent<PlayerMovement>().enabled = true;
+        PlayerSpawnPoint.instance.player.GetComponent<PlayerMovement>().enabled = true;
         Opponentspawnpoint.Opponent.GetComponent<EnemyAI>().enabled = true;
     }
 

@@ -68,7 +68,7 @@ public class enemyDisableAccess : MonoBehaviour
         // enemies resume.
         if(GlobalPlayerData.Player1Prefab)
         {
-            GameObject.Find("PlayerSpawnPoint").GetComponent<PlayerSpawnPoint_627>().loadNewPlayer(GlobalPlayerData.Player1Prefab);
+            GameObject.Find("PlayerSpawnPoint").GetComponent<PlayerSpawnPoint>().loadNewPlayer(GlobalPlayerData.Player1Prefab);
         }
         PlayerSelectPanel.gameObject.SetActive(false);
         EnemyManager.EnableAllEnemyAIs();
