@@ -39,6 +39,7 @@ public class HealthBar : MonoBehaviour
 
     void Awake()
     {
+        instance = this;
     }
 
     private void Start()

@@ -16,6 +16,11 @@ public class PlayerSpawnPoint : MonoBehaviour
     void Awake()
     {
         instance = this;
+        // A Battle started with no player chosen spawns the scene's default player.
+        if (!GlobalPlayerData.Player1Prefab)
+        {
+            GlobalPlayerData.Player1Prefab = defaultPlayerPrefab;
+        }
     }
     // Use this for initialization
     void Start()

@@ -14,7 +14,7 @@ public class PlayersFight : MonoBehaviour
         // Both stay frozen until Players enables them after 25 seconds.
         Opponentspawnpoint.Opponent.GetComponent<EnemyAI>().enabled = false;
         PlayerSpawnPoint.instance.player.GetComponent<PlayerMovement>().enabled = false;
-       
+        StartCoroutine(Players());
     }
     void Awake()
     {

@@ -10,7 +10,7 @@ public class Stop_Point : MonoBehaviour {
 
 	// Use this for initialization
 	void Start() {
-
+		StartCoroutine(StartFun());
 	}
 
 	IEnumerator StartFun() {
