@@ -29,7 +29,7 @@ namespace UnityEngine
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Object> destroyQueue = new List<Object>();
+        internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         internal static string sceneName, pendingScene;
         internal static Action afterUpdate;
@@ -245,11 +245,8 @@ namespace UnityEngine
         /// <summary>Destroys what was destroyed this frame, then swaps the scene if one was loaded.</summary>
         static void EndFrame()
         {
-            foreach (Object obj in destroyQueue.ToList())
+            foreach (GameObject go in destroyQueue.ToList())
             {
-                GameObject go = obj as GameObject;
-                if (go == null)
-                    continue;
                 if (go.Live)
                     Propagate(go, false);
                 if (go.transform.parent != null)

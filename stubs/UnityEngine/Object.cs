@@ -40,7 +40,7 @@ namespace UnityEngine
         }
 
         /// <summary>Takes effect at the end of the frame.</summary>
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
             if (obj)
                 Host.destroyQueue.Add(obj);
