@@ -19,8 +19,8 @@ public class Image_Indicate : MonoBehaviour {
 	void Start () {
 		instance = this ;
 
-		// GetInt returns 0 for a missing key, so the help shows until something stores 1 under
-		// "image".
+		// GetInt returns 0 for a missing key, so the help shows until ImageChange stores 1 under
+		// "image" at the last picture.
 		if (PlayerPrefs.GetInt ("image") == 1) {
 			Help_Scree.SetActive (false);	
 			B1.SetActive(false);
@@ -37,7 +37,7 @@ public class Image_Indicate : MonoBehaviour {
 		if(PlayerPrefs.GetInt("image") == 0 && check2)
 		{
 			
-				// Images needs an entry at Count + 1, or this throws.
+				// Reaching the last picture ends the help below, so Count + 1 stays within Images.
 				Images[Count].SetActive(false);
 				Count++;
 				Images[Count].SetActive(true);
@@ -49,8 +49,10 @@ public class Image_Indicate : MonoBehaviour {
 
 				
 
-				if (Count == 6) {
-
+				if (Count == Images.Length - 1) {
+					PlayerPrefs.SetInt ("image", 1);
+					Nxt_Button.SetActive(false);
+					Nxt_Button2.SetActive(true);
 				}
 
 		}

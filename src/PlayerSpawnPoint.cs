@@ -40,11 +40,13 @@ public class PlayerSpawnPoint : MonoBehaviour
 
     IEnumerator PlayerCall()
     {
-        // After 16 seconds a fresh tank is spawned and becomes the player reference; both sides
+        // After 16 seconds a fresh tank replaces the idle one and stays idle too; both sides
         // wake 5 seconds later, 21 seconds after Start.
         yield return new WaitForSeconds(16f);
 
+        Destroy(player);
         loadPlayer(GlobalPlayerData.Player1Prefab);
+        player.SetActive(false);
         yield return new WaitForSeconds(5f);
 
         player.SetActive(true);

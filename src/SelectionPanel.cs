@@ -114,7 +114,7 @@ public class SelectionPanel : MonoBehaviour
             nextButton.GetComponent<Button>().interactable = false;
             lockObject.SetActive(false);
         }
-        else if(tempEarning > stats.playerPrice)
+        else if(tempEarning >= stats.playerPrice)
         {
             lockObject.SetActive(true);
             buyButton.SetActive(true);

@@ -125,6 +125,10 @@ public class BattleTests
         Assert.Equal(0.2f + Host.Step, Play.Get<Image>("Bar1").fillAmount, 3);
         Assert.Equal(0.7f + Host.Step, Play.Get<Image>("Bar2").fillAmount, 3);
         Assert.Equal(0.4f + Host.Step, Play.Get<Image>("Bar3").fillAmount, 3);
+        Play.Click("HelpNext");
+        Assert.True(Play.Shown("Picture3"));
+        Assert.False(Play.Shown("HelpNext"));
+        Assert.Equal(1, PlayerPrefs.GetInt("image"));
 
         Play.Start("Battle", ("Superheros", 1), ("Robot", 0), ("image", 1));
         Assert.False(Play.Shown("HelpScreen"));

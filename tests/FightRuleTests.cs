@@ -34,6 +34,16 @@ public class FightRuleTests
     }
 
     [Fact]
+    public void ALostMatchAddsNoStoryProgressOrEarnings()
+    {
+        Play.Start("Game", ("Earning", 100));
+        Host.Run(41);
+        Assert.True(Play.Shown("LosePanel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("StoryPlayerIndex"));
+        Assert.Equal(100, PlayerPrefs.GetInt("Earning"));
+    }
+
+    [Fact]
     public void APunchNeverLandsOnAFighterAlreadyDown()
     {
         Play.Start("Game");

@@ -31,7 +31,8 @@ public class MenuTests
     [Fact]
     public void BrowsingShowsEachFighterWithItsStatsAndState()
     {
-        Play.Start("Main_Menu_Scene");
+        // Earnings equal to Fighter1's price are enough to buy it.
+        Play.Start("Main_Menu_Scene", ("Earning", 50));
         Play.Click("Play");
         Play.Click("NextPlayer");
         Host.Run(0.4f);
