@@ -244,8 +244,9 @@ public class GameController : MonoBehaviour
         Debug.Log("Dance");
         Debug.Log(MGameManager.Instance.storyPlayerIndex);
         Debug.Log(PlayerPrefs.GetInt("StoryPlayerIndex"));
-        // Story progress is added only for a won match while the saved index has not passed the current
-        // opponent and is below totalPlayersInStory. Replaying an earlier opponent adds nothing.
+        // Story progress is added only for a won match while the saved index has not passed the
+        // current opponent and is below totalPlayersInStory. Replaying an earlier opponent adds
+        // nothing.
         if (MGameManager.Instance.playerWinRoundNumber > MGameManager.Instance.enemyWinRoundNumber && PlayerPrefs.GetInt("StoryPlayerIndex") <= MGameManager.Instance.storyPlayerIndex && PlayerPrefs.GetInt("StoryPlayerIndex") < MGameManager.Instance.totalPlayersInStory)
         {
             AdLoadWarning.Instance.CallAdWarning(AdsMainManagerController.AdType.GP);
