@@ -106,15 +106,13 @@ public class HealthBar : MonoBehaviour
     public void playersuccess()
     {
 
-        UIManager uiManager = GameObject.FindObjectOfType<UIManager>();
-        uiManager.ShowMenu("LevelComplete");
+        GameObject.FindObjectOfType<UIManager>().ShowMenu("LevelComplete");
     }
 
     public void OpponentSuccess()
     {
 
-        UIManager uiManager = GameObject.FindObjectOfType<UIManager>();
-        uiManager.ShowMenu("GameOver");
+        GameObject.FindObjectOfType<UIManager>().ShowMenu("GameOver");
     }
 
     public void Round()
@@ -160,13 +158,13 @@ public class HealthBar : MonoBehaviour
         if (PlayerPrefs.GetInt("Superheros") == 1 && PlayerPrefs.GetInt("Robot") == 0)
         {
 
-            Opponentname.gameObject.GetComponent<Text>().text = Opponentspawnpoint.instance.Robot[Opponentspawnpoint.instance.index].gameObject.name.ToString();
+            Opponentname.text = Opponentspawnpoint.instance.Robot[Opponentspawnpoint.instance.index].name;
         }
         else if(PlayerPrefs.GetInt("Superheros") == 0 && PlayerPrefs.GetInt("Robot") == 1)
         {
 
 
-            Opponentname.gameObject.GetComponent<Text>().text = Opponentspawnpoint.instance.Heros[Opponentspawnpoint.instance.index].gameObject.name.ToString();
+            Opponentname.text = Opponentspawnpoint.instance.Heros[Opponentspawnpoint.instance.index].name;
            
         }
 

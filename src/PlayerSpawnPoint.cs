@@ -56,7 +56,7 @@ public class PlayerSpawnPoint : MonoBehaviour
     }
     public void loadPlayer(GameObject playerPrefab)
     {
-        player = Instantiate(playerPrefab) as GameObject;
+        player = Instantiate(playerPrefab);
         Debug.Log("SelectionPlayer: " + player);
         player.transform.position = transform.position;
     }
@@ -68,10 +68,9 @@ public class PlayerSpawnPoint : MonoBehaviour
         hp = player.GetComponent<HealthSystem>().CurrentHp;
         player.SetActive(false);
         
-        player = Instantiate(playerPrefab) as GameObject;
+        player = Instantiate(playerPrefab);
         player.transform.position = plyrPosition.transform.position;
-        CameraFollow camera = FindObjectOfType<CameraFollow>();
         player.GetComponent<HealthSystem>().CurrentHp = hp;
-        camera.target = player.transform;
+        FindObjectOfType<CameraFollow>().target = player.transform;
     }
 }
