@@ -66,7 +66,7 @@ public class GameController : MonoBehaviour
          // GetInt returns 0 when no player has been saved, so the first prefab in myPlayers is the
          // default.
          MGameManager.Instance.myPlayerIndex = PlayerPrefs.GetInt("LastSelectedPlayer");
-        StarFight();
+        StartFight();
     }
 
     private void InitPlayer()
@@ -98,7 +98,7 @@ public class GameController : MonoBehaviour
         }
     }
 
-    void StarFight()
+    void StartFight()
     {
         InitPlayer();
         InitEnemyPlayer();
@@ -186,7 +186,7 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// Called by HealthBar on the first knockout of a round. roundNumber is raised before the next
-    /// StarFight reads it. Any whoWon other than "Player" counts as an enemy win.
+    /// StartFight reads it. Any whoWon other than "Player" counts as an enemy win.
     /// </summary>
     public void CalculateResult()
     {
@@ -316,7 +316,7 @@ public class GameController : MonoBehaviour
             // Between rounds the camera orbits instead of following.
             camFollow.enabled = false;
             rotateAround.enabled = true;
-            StarFight();
+            StartFight();
         }
         
     }

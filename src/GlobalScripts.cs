@@ -3,5 +3,5 @@
 /// </summary>
 public static class GlobalScripts
 {
-    public static bool checkfail, checksucccess;
+    public static bool checkfail, checksuccess;
 }

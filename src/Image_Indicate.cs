@@ -14,8 +14,8 @@ public class Image_Indicate : MonoBehaviour {
 	public Image BarImage2 ;
 	public Image BarImage3 ; 
 	public float WaitTime ; 
-	bool check = true ;
-	bool check2 = true ; 
+	bool stopAtFirstPicture = true ;
+	bool canStep = true ; 
 	void Start () {
 		instance = this ;
 
@@ -32,18 +32,19 @@ public class Image_Indicate : MonoBehaviour {
 
 	public void ImageChange()
 	{
-		// check2 drops after the first step to picture 1, so further calls do nothing until
-		// HelpScreen_Active sets it again; check never resets, so later rounds keep stepping.
-		if(PlayerPrefs.GetInt("image") == 0 && check2)
+		// canStep drops after the first step to picture 1, so further calls do nothing until
+		// HelpScreen_Active sets it again; stopAtFirstPicture never resets, so later rounds keep
+		// stepping.
+		if(PlayerPrefs.GetInt("image") == 0 && canStep)
 		{
 			
 				// Reaching the last picture ends the help below, so Count + 1 stays within Images.
 				Images[Count].SetActive(false);
 				Count++;
 				Images[Count].SetActive(true);
-				if (Count == 1 && check) {
-					check = false ; 
-					check2 = false ; 
+				if (Count == 1 && stopAtFirstPicture) {
+					stopAtFirstPicture = false ; 
+					canStep = false ; 
 				}
 
 
@@ -131,7 +132,7 @@ public class Image_Indicate : MonoBehaviour {
 	{
 		CharSelection_627.ins_char.PlayersOff();
 			Help_Scree.SetActive (true);
-		check2 = true ; 
+		canStep = true ; 
 		
 	}
 }

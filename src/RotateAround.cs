@@ -5,37 +5,37 @@ using UnityEngine;
 public class RotateAround : MonoBehaviour
 {
     public Transform target;
-    bool Check;
+    bool isOrbiting;
     void OnEnable()
     {
-        Check = true;
+        isOrbiting = true;
 
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (Check)
+        if (isOrbiting)
         {
-            // The axis is pure Y, so the camera orbits horizontally at 90°/s. Over the 4 s in Sett
-            // that is about one full turn.
+            // The axis is pure Y, so the camera orbits horizontally at 90°/s. Over the 4 s in
+            // FollowAfterOrbit that is about one full turn.
             transform.RotateAround(target.position, new Vector3(0, 0.01f, 0), 90 * Time.deltaTime);
-            StartCoroutine(Sett());
+            StartCoroutine(FollowAfterOrbit());
         }
        
 
     }
      public  void ResetValue()
     {
-        Check = false;
+        isOrbiting = false;
         transform.gameObject.GetComponent<CameraFollow>().enabled = true;
         enabled = false;
     }
-    IEnumerator Sett()
+    IEnumerator FollowAfterOrbit()
        
     {
         yield return new WaitForSeconds(4f);
-        Check = false;
+        isOrbiting = false;
         transform.gameObject.GetComponent<CameraFollow>().enabled = true;
         enabled = false;
         yield return new WaitForSeconds(1.2f);

@@ -78,7 +78,7 @@ public class enemyDisableAccess : MonoBehaviour
     public void onClickRestart()
     {
         GlobalScripts.checkfail = true;
-        GlobalScripts.checksucccess = true;
+        GlobalScripts.checksuccess = true;
         // Invoke looks up "restart1" by name after half a second, so renaming that method breaks
         // this button without a compile error.
         Invoke("restart1", 0.5f);
