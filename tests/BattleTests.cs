@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The Battle scene's jobs, one test a job.</summary>
+/// <summary>The Battle scene, played as a player plays it.</summary>
 public class BattleTests
 {
     static void StartBattle()

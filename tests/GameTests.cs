@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The Game scene's jobs, one test a job.</summary>
+/// <summary>The Game scene, played as a player plays it.</summary>
 public class GameTests
 {
     static float Bar(string name) { return Play.Get<Slider>(name).value; }

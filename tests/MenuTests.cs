@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Main_Menu_Scene's jobs, one test a job.</summary>
+/// <summary>Main_Menu_Scene, played as a player plays it.</summary>
 public class MenuTests
 {
     [Fact]
