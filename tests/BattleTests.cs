@@ -26,6 +26,9 @@ public class BattleTests
         Host.Run(3);
         Assert.False(Opponentspawnpoint.instance.MyClone.activeSelf);
         Assert.NotEqual(idle, PlayerSpawnPoint.instance.player);
+        // The idle tank is replaced, and the new one idles until both sides wake.
+        Assert.True(idle == null);
+        Assert.False(PlayerSpawnPoint.instance.player.activeSelf);
         Host.Run(1);
         Assert.False(Play.Shown("FadePanel"));
         Assert.True(Play.Shown("PlayerOn"));
